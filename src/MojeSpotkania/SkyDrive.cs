@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Microsoft.Live;
+using Windows.Storage;
+using Windows.Storage.Streams;
+using Windows.UI.Xaml;
+using Windows.UI.Xaml.Controls;
+
+namespace MojeSpotkania
+{
+    //Klasa obsługuje funkcjonalność SkyDriva
+    class SkyDrive
+    {
+        private LiveConnectClient klient;
+        private Windows.UI.Popups.MessageDialog komunikat;
+
+        public SkyDrive(LiveConnectClient klient)
+        {
+            this.klient = klient;
+        }
+
+        //Wysyła zdjęcie do folderu w SkyDrive
+        public async Task<string> WyslijZdjecie(StorageFile obraz, string nazwaPliku)
+        {
+            string path = "me/skydrive/";
+            string komunikat = "";
+
+            try
+            {
+                LiveOperationResult operacja = await klient.BackgroundUploadAsync(path, nazwaPliku, obraz, OverwriteOption.Overwrite);
+                string idObiektu = operacja.Result["id"].ToString();
+                return idObiektu;
+            }
+            catch (LiveConnectException e)
+            {
+                komunikat = "Wystąpił błąd podczas przesyłania zdjecia: " + e.Message;
+            }
+
+            if (komunikat != "")
+            {
+                this.komunikat = new Windows.UI.Popups.MessageDialog(komunikat);
+                await this.komunikat.ShowAsync();
+            }
+
+            return "-1";
+        }
+
+        public async void UsunObiektNaSD(string idObiektu)
+        {
+            string komunikat = "";
+            try
+            {
+                LiveOperationResult operacjaUsun = await klient.DeleteAsync(idObiektu);
+            }
+            catch (LiveConnectException e)
+            {
+                komunikat = "Wystąpił błąd podczas połączenia z usługą Live: " + e.Message;
+            }
+            catch (ArgumentException e)
+            {
+                komunikat = "Wystąpił błąd podczas usuwania pliku: " + e.Message;
+            }
+            if (komunikat != "")
+            {
+                this.komunikat = new Windows.UI.Popups.MessageDialog(komunikat);
+                await this.komunikat.ShowAsync();
+            }
+        }
+
+        public async Task<string> DodajWydarzenieDoKalendarza(string nazwa, string opis, DateTime start, DateTime koniec, string miejsce)
+        {
+            string komunikat = "";
+            try
+            {
+                var wydarzenie = new Dictionary<string, object>();
+                wydarzenie.Add("name", nazwa);
+                wydarzenie.Add("description", opis);
+                wydarzenie.Add("start_time", start.ToString("yyyy-MM-dd HH:mm:ss+0000"));
+                wydarzenie.Add("end_time", koniec.ToString("yyyy-MM-dd HH:mm:ss+0000"));
+                wydarzenie.Add("location", miejsce);
+                wydarzenie.Add("is_all_day_event", false);
+                wydarzenie.Add("availability", "busy");
+                wydarzenie.Add("visibility", "private");
+                
+
+                var operacja = await klient.PostAsync("me/events", wydarzenie);
+                komunikat = "Wydarzenie zostało dodane do Twojego kalendarza.";
+                string idObiektu = operacja.Result["id"].ToString();
+                return idObiektu;
+            }
+            catch (LiveConnectException e)
+            {
+                komunikat = "Wystąpił błąd podczas dodawania spotkania do kalendarza: " + e.Message;
+            }
+
+            if (komunikat != "")
+            {
+                this.komunikat = new Windows.UI.Popups.MessageDialog(komunikat);
+                await this.komunikat.ShowAsync();
+            }
+
+            return "";
+        }
+    }
+}
