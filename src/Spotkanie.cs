@@ -90,11 +90,3 @@ namespace MojeSpotkania
         }
     }
 }
-namespace SQLite
-{
-    [System.AttributeUsage(System.AttributeTargets.Property)]
-    public class PrimaryKeyAttribute : Attribute
-    {
-       
-    }
-}

@@ -12,14 +12,14 @@ namespace MojeSpotkania
     {
         public static async Task<List<Spotkanie>> PobierzListeSpotkan()
         {
-            var db = new SQLiteAsyncConnection("BazaSpotkan.db");
+            var db = new SQLiteAsyncConnection(System.IO.Path.Combine(ApplicationData.Current.LocalFolder.Path, "BazaSpotkan.db"));
             await db.CreateTableAsync<Spotkanie>();
             return await db.Table<Spotkanie>().ToListAsync();
         }
 
         public static async Task <List<Spotkanie>> ZnajdzSpotkanie(string parametr)
         {
-            var db = new SQLiteAsyncConnection("BazaSpotkan.db");
+            var db = new SQLiteAsyncConnection(System.IO.Path.Combine(ApplicationData.Current.LocalFolder.Path, "BazaSpotkan.db"));
 
             await db.CreateTableAsync<Spotkanie>();
 
@@ -32,7 +32,7 @@ namespace MojeSpotkania
         public static async Task<Spotkanie> PobierzSpotkanie(int SpotkanieID)
         {
             
-            var db = new SQLiteAsyncConnection("BazaSpotkan.db");
+            var db = new SQLiteAsyncConnection(System.IO.Path.Combine(ApplicationData.Current.LocalFolder.Path, "BazaSpotkan.db"));
             await db.CreateTableAsync<Spotkanie>();
             var elementyBazy = await db.Table<Spotkanie>().Where(x => x.ID == SpotkanieID).ToListAsync();
             var element = elementyBazy.ElementAt(0);
@@ -127,7 +127,7 @@ namespace MojeSpotkania
         public static async Task<List<PunktAgendy>> PobierzPunktyAgendy(int SpotkanieID)
         {
 
-            var db = new SQLiteAsyncConnection("BazaSpotkan.db");
+            var db = new SQLiteAsyncConnection(System.IO.Path.Combine(ApplicationData.Current.LocalFolder.Path, "BazaSpotkan.db"));
             await db.CreateTableAsync<PunktAgendy>();
             var punktyAgendy = await db.Table<PunktAgendy>().Where(x => x.IDSpotkania == SpotkanieID).ToListAsync();
             return punktyAgendy;
@@ -135,7 +135,7 @@ namespace MojeSpotkania
 
         public static async Task<int> OstatnieID()
         {
-             var db = new SQLiteAsyncConnection("BazaSpotkan.db");
+             var db = new SQLiteAsyncConnection(System.IO.Path.Combine(ApplicationData.Current.LocalFolder.Path, "BazaSpotkan.db"));
             await db.CreateTableAsync<Spotkanie>();
 
             // pobiera największe ID, które w bazie istnieje
