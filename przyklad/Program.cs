@@ -55,6 +55,7 @@ class Program
             if (args.Length > 0)
                 s.SkydriveIDZdjecia = await skyDrive.WyslijZdjecie(await StorageFile.GetFileFromPathAsync(args[0]), s.Zdjecie);
             OperacjeBazy.EdytujSpotkanie(s);
+            Console.WriteLine("SkyDrive spotkania " + s.ID + ": wydarzenie " + s.SkydriveIDKalendarza + ", zdjęcie " + s.SkydriveIDZdjecia);
         }
         powiadomienia.DodajWskaznikZNumerem((await OperacjeBazy.PobierzListeSpotkan()).Count);
         roaming.ZapiszOstatnioCzytanyObiektKanaluRSS(spotkania[0].Nazwa);
