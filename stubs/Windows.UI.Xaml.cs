@@ -135,7 +135,7 @@ namespace Windows.UI.Xaml
                 else if (element.GetType().GetMethod("add_" + nazwa) != null)
                     maZdarzenie = true;
                 else if (wlasciwosc != null)
-                    wlasciwosc.SetValue(element, Convert.ChangeType(atrybut.Value, Nullable.GetUnderlyingType(wlasciwosc.PropertyType) ?? wlasciwosc.PropertyType));
+                    wlasciwosc.SetValue(element, Convert.ChangeType(atrybut.Value, wlasciwosc.PropertyType));
             }
             if (maZdarzenie)
                 polaczenie.Connect(++id, element);
