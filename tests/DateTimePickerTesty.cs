@@ -26,12 +26,15 @@ namespace MojeSpotkania.Tests
             Data.Tap();
             Assert.True(klawiatura.IsOpen);
             Assert.Equal("_ _._ _._ _ _ _  _ _:_ _", Data.Text);
+            int zmiany = 0;
+            wybor.SelectedItemChanged += (s, e) => zmiany++;
 
             string[] podpowiedzi = "040320271530".Select(cyfra => { Stuknij(cyfra); return ((TextBlock)wybor.FindName("txtGuide")).Text; }).Distinct().ToArray();
 
             Assert.Equal(new[] { "Podaj dzień", "Podaj miesiąc", "Podaj rok", "Podaj godzinę", "Podaj minuty" }, podpowiedzi);
             Assert.False(klawiatura.IsOpen);
             Assert.Equal(new DateTime(2027, 3, 4, 15, 30, 0), wybor.SelectedDate);
+            Assert.Equal(1, zmiany);
             Assert.Equal("04.03.2027 15:30", Data.Text);
             Assert.Equal(Colors.White, ((SolidColorBrush)Data.Foreground).Color);
             Data.Tap();
@@ -54,14 +57,21 @@ namespace MojeSpotkania.Tests
         }
 
         [Fact]
-        public void SetValue_wybranej_daty_wywoluje_SelectedItemChanged()
+        public void Data_ustawiona_w_kodzie_lub_przez_SetValue_wywoluje_SelectedItemChanged_a_brak_daty_pokazuje_Wybierz_date()
         {
             int zmiany = 0;
             wybor.SelectedItemChanged += (s, e) => zmiany++;
 
+            wybor.SelectedDate = new DateTime(2027, 1, 2);
+            Assert.Equal(1, zmiany);
+            wybor.SelectedDate = null;
+            Assert.Equal(2, zmiany);
+            Assert.Null(wybor.SelectedDate);
+            Assert.Equal("Wybierz datę", Data.Text);
+
             wybor.SetValue(DateTimePicker.SelectedDateProperty, new DateTime(2027, 1, 2));
 
-            Assert.Equal(1, zmiany);
+            Assert.Equal(3, zmiany);
         }
     }
 }

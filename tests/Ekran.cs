@@ -25,5 +25,22 @@ namespace MojeSpotkania.Tests
             }
             return ekran.ToString();
         }
+
+        // to samo, gdy użytkownik mieszka w strefie czasowej innej niż UTC (np. "Europe/Warsaw")
+        public static string PokazWStrefie(string strefa, Action akcja)
+        {
+            string poprzednia = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", strefa);
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                return Pokaz(akcja);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", poprzednia);
+                TimeZoneInfo.ClearCachedData();
+            }
+        }
     }
 }

@@ -33,6 +33,8 @@ namespace MojeSpotkania.Tests
             string ekran = Ekran.Pokaz(() => powiadomienia.EdytujStroneKafelkaAplikacji("Przegląd", "za tydzień", "spotkanie1", DateTime.Now.AddDays(-1)));
             Assert.Contains("strona \"spotkanie1\", stron na zmianę: 2:", ekran);
             Assert.Contains("<text id=\"2\">za tydzień</text>", ekran);
+            Assert.Contains("wygasa 2030-05-06 07:08:09,", Ekran.PokazWStrefie("Europe/Warsaw",
+                () => powiadomienia.DodajStroneKafelkaAplikacji("Klient", "pojutrze", "spotkanie2", new DateTime(2030, 5, 6, 7, 8, 9), true)));
         }
 
         [Fact]
@@ -58,6 +60,11 @@ namespace MojeSpotkania.Tests
 
             Assert.Contains("usunięto z planu \"plan1\" na 2030-01-02 04:04:05", Ekran.Pokaz(() => powiadomienia.UsunZaplanowanaStroneKafelka("plan1")));
             Assert.DoesNotContain(TileUpdateManager.CreateTileUpdaterForApplication().GetScheduledTileNotifications(), z => z.Id == "plan1");
+
+            // data wpisana w DateTimePicker nie ma strefy: to czas lokalny użytkownika
+            ekran = Ekran.PokazWStrefie("Europe/Warsaw", () => powiadomienia.DodajPlanowanaStroneKafelkaAplikacji("Przegląd", "treść", "plan2", true,
+                new DateTime(2030, 1, 2, 3, 4, 5), new DateTime(2030, 5, 6, 7, 8, 9)));
+            Assert.Contains("zaplanowano \"plan2\" na 2030-01-02 03:04:05, wygasa 2030-05-06 07:08:09:", ekran);
         }
 
         [Fact]

@@ -36,6 +36,11 @@ namespace MojeSpotkania.Tests
 
             Assert.Equal(new object[] { "Przegląd", "budżet", "2030-01-02 10:00:00+0000", "2030-01-02 11:30:00+0000", "ul. Długa 1" },
                 new[] { pola["name"], pola["description"], pola["start_time"], pola["end_time"], pola["location"] });
+
+            string id = null;
+            Ekran.PokazWStrefie("Europe/Warsaw", () => id = DodajWydarzenie().Result);
+            pola = (IDictionary<string, object>)LiveConnectClient.Obiekty[id];
+            Assert.Equal(new object[] { "2030-01-02 09:00:00+0000", "2030-01-02 10:30:00+0000" }, new[] { pola["start_time"], pola["end_time"] });
         }
 
         [Fact]

@@ -75,8 +75,8 @@ namespace MojeSpotkania
                 var wydarzenie = new Dictionary<string, object>();
                 wydarzenie.Add("name", nazwa);
                 wydarzenie.Add("description", opis);
-                wydarzenie.Add("start_time", start.ToString("yyyy-MM-dd HH:mm:ss+0000"));
-                wydarzenie.Add("end_time", koniec.ToString("yyyy-MM-dd HH:mm:ss+0000"));
+                wydarzenie.Add("start_time", start.ToUniversalTime().ToString("yyyy-MM-dd HH:mm:ss+0000"));
+                wydarzenie.Add("end_time", koniec.ToUniversalTime().ToString("yyyy-MM-dd HH:mm:ss+0000"));
                 wydarzenie.Add("location", miejsce);
                 wydarzenie.Add("is_all_day_event", false);
                 wydarzenie.Add("availability", "busy");

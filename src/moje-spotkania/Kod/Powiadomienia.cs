@@ -44,7 +44,7 @@ namespace MojeSpotkania
 
             if (DataUstawiona == true && DataWygasnieciaKafelka > DateTime.Now)
                 if(DataWygasnieciaKafelka != new DateTime())
-                    kafelek.ExpirationTime = DataWygasnieciaKafelka.ToLocalTime();
+                    kafelek.ExpirationTime = DataWygasnieciaKafelka;
 
             TileUpdateManager.CreateTileUpdaterForApplication().EnableNotificationQueue(KolejkaStronKafelkaAplikacjiWlaczona);
             TileUpdateManager.CreateTileUpdaterForApplication().Update(kafelek);
@@ -127,10 +127,10 @@ namespace MojeSpotkania
 
                 TileNotification kafelek = kafelek_prostokatny.CreateNotification();
 
-                ScheduledTileNotification zaplanowaneKafelki = new ScheduledTileNotification(kafelek.Content, DataUruchomienia.ToLocalTime());
+                ScheduledTileNotification zaplanowaneKafelki = new ScheduledTileNotification(kafelek.Content, DataUruchomienia);
                 zaplanowaneKafelki.Id = tag;
                 if (DataWygasnieciaStronyKafelka > DateTime.Now)
-                    zaplanowaneKafelki.ExpirationTime = DataWygasnieciaStronyKafelka.ToLocalTime();
+                    zaplanowaneKafelki.ExpirationTime = DataWygasnieciaStronyKafelka;
                 TileUpdateManager.CreateTileUpdaterForApplication().EnableNotificationQueue(kolejkaStronKafelkaWlaczona);
                 TileUpdateManager.CreateTileUpdaterForApplication().AddToSchedule(zaplanowaneKafelki);
             }

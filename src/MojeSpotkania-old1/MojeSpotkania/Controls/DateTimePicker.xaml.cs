@@ -26,7 +26,8 @@ namespace MojeSpotkania
             }
             set
             {
-                string dateString = value.Value.Day + "." + value.Value.Month + "." + value.Value.Year + " " + value.Value.Hour + ":" + value.Value.Minute;
+                DateTime data = value ?? new DateTime(); // brak daty (null) pokazuje "Wybierz datę"
+                string dateString = data.Day + "." + data.Month + "." + data.Year + " " + data.Hour + ":" + data.Minute;
                 if(dateString == "1.1.1 0:0")
                 {
                     txtSelectedDate.Text = "Wybierz datę";
@@ -38,6 +39,7 @@ namespace MojeSpotkania
                     txtSelectedDate.Foreground = new SolidColorBrush(Windows.UI.Colors.White);
                 }
                 selectedDate = value;
+                SetValue(SelectedDateProperty, value);
             }
         }
         public event RoutedEventHandler SelectedItemChanged;
@@ -219,6 +221,7 @@ namespace MojeSpotkania
             {
                 returned = new DateTime(Year, Month, Day, Hour, Minute, 0);
                 this.selectedDate = returned;
+                SetValue(SelectedDateProperty, returned);
                 txtSelectedDate.Foreground = new SolidColorBrush(Windows.UI.Colors.White);
             }
             catch (Exception)
