@@ -74,8 +74,7 @@ namespace MojeSpotkania
         {
             if(wasOffseted == false)
             {
-                double offset = dtKeyboard.VerticalOffset;
-                dtKeyboard.VerticalOffset = offset + 50;
+                dtKeyboard.VerticalOffset += 50;
                 wasOffseted = true;
             }
             InputCounter = 1;

@@ -35,9 +35,8 @@ namespace MojeSpotkania
             var db = new SQLiteAsyncConnection(System.IO.Path.Combine(ApplicationData.Current.LocalFolder.Path, "BazaSpotkan.db"));
             await db.CreateTableAsync<Spotkanie>();
             var elementyBazy = await db.Table<Spotkanie>().Where(x => x.ID == SpotkanieID).ToListAsync();
-            var element = elementyBazy.ElementAt(0);
             
-            return element;
+            return elementyBazy.ElementAt(0);
         }
 
         // dodaje nowe spotkanie do bazy
@@ -129,8 +128,7 @@ namespace MojeSpotkania
 
             var db = new SQLiteAsyncConnection(System.IO.Path.Combine(ApplicationData.Current.LocalFolder.Path, "BazaSpotkan.db"));
             await db.CreateTableAsync<PunktAgendy>();
-            var punktyAgendy = await db.Table<PunktAgendy>().Where(x => x.IDSpotkania == SpotkanieID).ToListAsync();
-            return punktyAgendy;
+            return await db.Table<PunktAgendy>().Where(x => x.IDSpotkania == SpotkanieID).ToListAsync();
         }
 
         public static async Task<int> OstatnieID()

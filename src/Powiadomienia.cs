@@ -251,7 +251,7 @@ namespace MojeSpotkania
 
             // Hint that the start screen go to location of the sender
 
-            bool userResponse = await secondaryTile.RequestDeleteForSelectionAsync(PobierzRamyElementu((FrameworkElement)sender), Windows.UI.Popups.Placement.Above);
+            await secondaryTile.RequestDeleteForSelectionAsync(PobierzRamyElementu((FrameworkElement)sender), Windows.UI.Popups.Placement.Above);
         }
 
         // Get rectange of the object requesting it

@@ -28,8 +28,7 @@ namespace MojeSpotkania
             try
             {
                 LiveOperationResult operacja = await klient.BackgroundUploadAsync(path, nazwaPliku, obraz, OverwriteOption.Overwrite);
-                string idObiektu = operacja.Result["id"].ToString();
-                return idObiektu;
+                return operacja.Result["id"].ToString();
             }
             catch (LiveConnectException e)
             {
@@ -50,7 +49,7 @@ namespace MojeSpotkania
             string komunikat = "";
             try
             {
-                LiveOperationResult operacjaUsun = await klient.DeleteAsync(idObiektu);
+                await klient.DeleteAsync(idObiektu);
             }
             catch (LiveConnectException e)
             {
@@ -85,8 +84,7 @@ namespace MojeSpotkania
 
                 var operacja = await klient.PostAsync("me/events", wydarzenie);
                 komunikat = "Wydarzenie zostało dodane do Twojego kalendarza.";
-                string idObiektu = operacja.Result["id"].ToString();
-                return idObiektu;
+                return operacja.Result["id"].ToString();
             }
             catch (LiveConnectException e)
             {

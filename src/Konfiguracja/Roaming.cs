@@ -33,7 +33,7 @@ namespace MojeSpotkania
             // tworzymy kontener roaming dla tych danych jeżeli nie istnieje
             if (!ustawieniaRoaming.Containers.ContainsKey("dane"))
             {
-                ApplicationDataContainer dane = ustawieniaRoaming.CreateContainer("dane", Windows.Storage.ApplicationDataCreateDisposition.Always);
+                ustawieniaRoaming.CreateContainer("dane", ApplicationDataCreateDisposition.Always);
             }
             ustawieniaRoaming.Containers["dane"].Values[nazwa] = wartosc;
         }
@@ -52,8 +52,7 @@ namespace MojeSpotkania
                 return null;
             }
 
-            object dana = ustawieniaRoaming.Containers["dane"].Values[nazwa];
-            return dana;
+            return ustawieniaRoaming.Containers["dane"].Values[nazwa];
 
         }
 
