@@ -45,14 +45,14 @@ namespace MojeSpotkania
         public event RoutedEventHandler SelectedItemChanged;
         private static void OnSelectedItemChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            DateTimePicker d1 = (DateTimePicker)d;
-            if (d1.initializing)
+            DateTimePicker picker = (DateTimePicker)d;
+            if (picker.initializing)
                 return;
-            d1.initializing = true;
-            d1.initializing = false;
+            picker.initializing = true;
+            picker.initializing = false;
             // raise the event
-            if (d1.SelectedItemChanged != null)
-                d1.SelectedItemChanged(d, new RoutedEventArgs());
+            if (picker.SelectedItemChanged != null)
+                picker.SelectedItemChanged(d, new RoutedEventArgs());
         }
 
 

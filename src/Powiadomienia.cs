@@ -91,9 +91,9 @@ namespace MojeSpotkania
             DodajStroneKafelkaAplikacji(tytul, tresc, tag, dataWygasniecia);
         }
 
-        public void EdytujStroneKafelkaAplikacji(string title, string content, string tag, System.DateTime dataWygasniecia, bool kolejkaKafelkowWlaczona)
+        public void EdytujStroneKafelkaAplikacji(string tytul, string tresc, string tag, DateTime dataWygasniecia, bool kolejkaKafelkowWlaczona)
         {
-            DodajStroneKafelkaAplikacji(title, content, tag, dataWygasniecia, kolejkaKafelkowWlaczona);
+            DodajStroneKafelkaAplikacji(tytul, tresc, tag, dataWygasniecia, kolejkaKafelkowWlaczona);
         }
         public void UsunStroneKafelkaAplikacji(String tag)
         {
@@ -127,12 +127,12 @@ namespace MojeSpotkania
 
                 TileNotification kafelek = kafelek_prostokatny.CreateNotification();
 
-                ScheduledTileNotification zaplanowaneKafelki = new ScheduledTileNotification(kafelek.Content, DataUruchomienia);
-                zaplanowaneKafelki.Id = tag;
+                ScheduledTileNotification zaplanowanyKafelek = new ScheduledTileNotification(kafelek.Content, DataUruchomienia);
+                zaplanowanyKafelek.Id = tag;
                 if (DataWygasnieciaStronyKafelka > DateTime.Now)
-                    zaplanowaneKafelki.ExpirationTime = DataWygasnieciaStronyKafelka;
+                    zaplanowanyKafelek.ExpirationTime = DataWygasnieciaStronyKafelka;
                 TileUpdateManager.CreateTileUpdaterForApplication().EnableNotificationQueue(kolejkaStronKafelkaWlaczona);
-                TileUpdateManager.CreateTileUpdaterForApplication().AddToSchedule(zaplanowaneKafelki);
+                TileUpdateManager.CreateTileUpdaterForApplication().AddToSchedule(zaplanowanyKafelek);
             }
             catch (Exception ex)
             {
@@ -282,9 +282,9 @@ namespace MojeSpotkania
                 if (DataUruchomienia > DateTime.Now)
                 {
                     // And create the scheduled toast
-                    ScheduledToastNotification DodajPlanowanePowiadomieniePopup = new ScheduledToastNotification(spotkanie.Content, DataUruchomienia);
-                    DodajPlanowanePowiadomieniePopup.Id = IdSpotkania.ToString();
-                    ToastNotificationManager.CreateToastNotifier().AddToSchedule(DodajPlanowanePowiadomieniePopup);
+                    ScheduledToastNotification zaplanowanePowiadomienie = new ScheduledToastNotification(spotkanie.Content, DataUruchomienia);
+                    zaplanowanePowiadomienie.Id = IdSpotkania.ToString();
+                    ToastNotificationManager.CreateToastNotifier().AddToSchedule(zaplanowanePowiadomienie);
                 }
                 else ToastNotificationManager.CreateToastNotifier().Show(spotkanie);
             }

@@ -23,7 +23,7 @@ namespace MojeSpotkania
         public async Task<string> WyslijZdjecie(StorageFile obraz, string nazwaPliku)
         {
             string path = "me/skydrive/";
-            string komunikat = "";
+            string trescKomunikatu = "";
 
             try
             {
@@ -32,12 +32,12 @@ namespace MojeSpotkania
             }
             catch (LiveConnectException e)
             {
-                komunikat = "Wystąpił błąd podczas przesyłania zdjecia: " + e.Message;
+                trescKomunikatu = "Wystąpił błąd podczas przesyłania zdjecia: " + e.Message;
             }
 
-            if (komunikat != "")
+            if (trescKomunikatu != "")
             {
-                this.komunikat = new Windows.UI.Popups.MessageDialog(komunikat);
+                this.komunikat = new Windows.UI.Popups.MessageDialog(trescKomunikatu);
                 await this.komunikat.ShowAsync();
             }
 
@@ -46,29 +46,29 @@ namespace MojeSpotkania
 
         public async void UsunObiektNaSD(string idObiektu)
         {
-            string komunikat = "";
+            string trescKomunikatu = "";
             try
             {
                 await klient.DeleteAsync(idObiektu);
             }
             catch (LiveConnectException e)
             {
-                komunikat = "Wystąpił błąd podczas połączenia z usługą Live: " + e.Message;
+                trescKomunikatu = "Wystąpił błąd podczas połączenia z usługą Live: " + e.Message;
             }
             catch (ArgumentException e)
             {
-                komunikat = "Wystąpił błąd podczas usuwania pliku: " + e.Message;
+                trescKomunikatu = "Wystąpił błąd podczas usuwania pliku: " + e.Message;
             }
-            if (komunikat != "")
+            if (trescKomunikatu != "")
             {
-                this.komunikat = new Windows.UI.Popups.MessageDialog(komunikat);
+                this.komunikat = new Windows.UI.Popups.MessageDialog(trescKomunikatu);
                 await this.komunikat.ShowAsync();
             }
         }
 
         public async Task<string> DodajWydarzenieDoKalendarza(string nazwa, string opis, DateTime start, DateTime koniec, string miejsce)
         {
-            string komunikat = "";
+            string trescKomunikatu = "";
             try
             {
                 var wydarzenie = new Dictionary<string, object>();
@@ -83,17 +83,17 @@ namespace MojeSpotkania
                 
 
                 var operacja = await klient.PostAsync("me/events", wydarzenie);
-                komunikat = "Wydarzenie zostało dodane do Twojego kalendarza.";
+                trescKomunikatu = "Wydarzenie zostało dodane do Twojego kalendarza.";
                 return operacja.Result["id"].ToString();
             }
             catch (LiveConnectException e)
             {
-                komunikat = "Wystąpił błąd podczas dodawania spotkania do kalendarza: " + e.Message;
+                trescKomunikatu = "Wystąpił błąd podczas dodawania spotkania do kalendarza: " + e.Message;
             }
 
-            if (komunikat != "")
+            if (trescKomunikatu != "")
             {
-                this.komunikat = new Windows.UI.Popups.MessageDialog(komunikat);
+                this.komunikat = new Windows.UI.Popups.MessageDialog(trescKomunikatu);
                 await this.komunikat.ShowAsync();
             }
 

@@ -46,8 +46,8 @@ namespace MojeSpotkania
             //weryfikujemy czy istnieje element, który żądamy, jeśli nie znaleziono to zwracamy null w wyniku oraz pokazujemy użytkownikowi komunikat
             if ( !ustawieniaRoaming.Containers.ContainsKey("dane") || !ustawieniaRoaming.Containers["dane"].Values.ContainsKey(nazwa)  )
             {
-                string komenda = "Żądany obiekt lub dana nie istnieje";
-                MessageDialog komunikat = new MessageDialog(komenda);
+                string trescKomunikatu = "Żądany obiekt lub dana nie istnieje";
+                MessageDialog komunikat = new MessageDialog(trescKomunikatu);
                 await komunikat.ShowAsync();
                 return null;
             }
